@@ -79,6 +79,17 @@ namespace GarriTor.Decoder
 			}
 		}
 
+		~H264DecoderAccCuda()
+		{
+			Dispose(false);
+		}
+
+		private unsafe void ReleaseNativeDecoder()
+		{
+			global::Module1.delete(decoder, 160uL);
+			decoder = null;
+		}
+
 		private void ReleaseResources()
 		{
 			// The flag makes repeated disposal release the native decoder only once.

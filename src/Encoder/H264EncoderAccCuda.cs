@@ -64,6 +64,12 @@ namespace GarriTor.Encoder
 			}
 		}
 
+		private unsafe void ReleaseNativeEncoder()
+		{
+			global::Module1.delete(encoder, 80uL);
+			encoder = null;
+		}
+
 		private void ReleaseResources()
 		{
 			// Guards so the native encoder is released once across repeated Dispose calls.

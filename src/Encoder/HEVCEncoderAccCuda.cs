@@ -62,6 +62,12 @@ namespace GarriTor.Encoder
 			}
 		}
 
+		private unsafe void ReleaseNativeEncoder()
+		{
+			global::Module1.delete(encoder, 80uL);
+			encoder = null;
+		}
+
 		private void ReleaseResources()
 		{
 			// Ensures the native encoder is released at most once.

@@ -1,0 +1,29 @@
+namespace GarriTor
+{
+	public enum Codec
+	{
+		H264Cuda,
+		HEVCCuda
+	}
+
+	public enum VideoFrameType
+	{
+		IFrame,
+		PFrame,
+		BFrame
+	}
+
+	public enum CodecOperationStatus
+	{
+		CODEC_STATUE_SUCCESS,
+		CODEC_STATUE_VALERROR,
+		CODEC_STATUE_OUTOFMEMORY,
+		CODEC_STATUE_MEMALLOCFAIL,
+		CODEC_STATUE_MULTIPLEHANDLES,
+		CODEC_STATUE_MULTIPLESTARTS,
+		CODEC_STATUE_NOTINITIALIZED,
+		CODEC_STATUE_BADPARAMS,
+		CODEC_STATUE_INCORRECTTYPE,
+		CODEC_STATUE_NOTFOUND
+	}
+}

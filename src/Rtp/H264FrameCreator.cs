@@ -1,0 +1,6 @@
+namespace GarriTor.Rtp
+{
+	public class H264FrameCreator
+	{
+	}
+}
