@@ -26,7 +26,7 @@ namespace GarriTor.Decoder
 			{
 				// Native storage is allocated by size and built in place; the size must match the
 				// native type's layout.
-				global::Decoder.H264DecoderCuda* memory = (global::Decoder.H264DecoderCuda*)(void*)global::Module1.@new(160uL);
+				global::Decoder.H264DecoderCuda* memory = (global::Decoder.H264DecoderCuda*)global::Module1.@new(160uL);
 				bool constructed = false;
 				global::Decoder.H264DecoderCuda* instance;
 				try

@@ -24,7 +24,7 @@ namespace GarriTor.Encoder
 				isInitialized = false;
 				// The encoder's native object takes 80 bytes and is constructed in place, as in
 				// the decoder.
-				global::Encoder.H264EncoderCuda* memory = (global::Encoder.H264EncoderCuda*)(void*)global::Module1.@new(80uL);
+				global::Encoder.H264EncoderCuda* memory = (global::Encoder.H264EncoderCuda*)global::Module1.@new(80uL);
 				bool constructed = false;
 				global::Encoder.H264EncoderCuda* instance;
 				try

@@ -24,7 +24,7 @@ namespace GarriTor.Encoder
 				isInitialized = false;
 				// Same in-place construction as the H.264 encoder, with the HEVC native type of 80
 				// bytes.
-				global::Encoder.HEVCEncoderCuda* memory = (global::Encoder.HEVCEncoderCuda*)(void*)global::Module1.@new(80uL);
+				global::Encoder.HEVCEncoderCuda* memory = (global::Encoder.HEVCEncoderCuda*)global::Module1.@new(80uL);
 				bool constructed = false;
 				global::Encoder.HEVCEncoderCuda* instance;
 				try
