@@ -102,8 +102,7 @@ namespace GarriTor.Decoder
 
 		public override VideoFrameType Predict(MediaBuffer<byte> inputBuffer)
 		{
-			VideoFrameType result = VideoFrameType.BFrame;
-			return result;
+			return VideoFrameType.BFrame;
 		}
 
 		private void DrainThreadProc()
