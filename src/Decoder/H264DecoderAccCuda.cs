@@ -74,7 +74,7 @@ namespace GarriTor.Decoder
 				// exception leaves the constructor.
 				if (!succeeded)
 				{
-					((IDisposable)this).Dispose();
+					Dispose();
 				}
 			}
 		}
